@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class ItemTurboController : MonoBehaviour
+{
+        //VARIABLES
+        public static bool toqueFet;
+        public static int numToques;
+
+        //METODOS
+        void Update()
+        {
+                //rotacion item
+                transform.Rotate(new Vector3(0, 0, 2.0f), Space.Self);
+
+                //cuando se hagan todos los toques se reinicia random
+                if (numToques > 8)
+                {
+                        // Count is held at 8; toqueFet is true only on an update that found it
+                        // above 8.
+                        numToques = 8;
+
+                        toqueFet = true;
+                }
+                else
+                {
+                        toqueFet = false;
+                }
+        }
+
+        void OnTriggerEnter(Collider other)
+        {
+                //CHOQUE CON PERSONAJE QUITA TURBO
+                if (other.tag == "Player")
+                {
+                        // Each pickup costs 25 turbo and counts one touch.
+                        BarrasItems.turbo -= 25.0f;
+                        numToques += 1;
+                        Destroy(gameObject);
+                }
+        }
+}
