@@ -28,8 +28,11 @@ public class BarrasItems : MonoBehaviour
                 //cuando SE LLENE la barra energia se reinicia el juego
                 if (ItemBocataController.toqueFet)
                 {
-                        // ItemBocataController sets toqueFet after 20 food pickups; while it stays
-                        // true this reloads Menu every frame.
+                        // ItemBocataController sets toqueFet after 20 food pickups; the count and
+                        // the food bar start again as a new game finds them.
+                        ItemBocataController.toqueFet = false;
+                        ItemBocataController.numToques = 0;
+                        bocata = 200.0f;
                         Application.LoadLevel("Menu");
                 }
 

@@ -28,9 +28,8 @@ public class GUIGameOver : MonoBehaviour
                 // Drawn after the full-screen background so the button sits on top.
                 if (GUI.Button(new Rect(posicion_X3 * Screen.width, posicion_Y3 * Screen.height, escala_X3 * Screen.width, escala_Y3 * Screen.height), string.Empty, buton))
                 {
-                        // Sets this class's own static; GUI_Menu reads Gameover.botonBack, a
-                        // separate field.
-                        botonBack = true;
+                        // GUI_Menu reads Gameover.botonBack to crossfade its music.
+                        Gameover.botonBack = true;
                         //FUENTE AUDIO
                         audio.clip = boton;
                         audio.Play();

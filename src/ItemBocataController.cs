@@ -16,7 +16,7 @@ public class ItemBocataController : MonoBehaviour
                 //rotacion item
                 transform.Rotate(new Vector3(0, 0, 2.0f), Space.Self);
 
-                // After 20 pickups toqueFet turns true; nothing here resets numToques or toqueFet.
+                // After 20 pickups toqueFet turns true; BarrasItems resets both when it restarts.
                 if (numToques >= 20)
                 {
                         toqueFet = true;

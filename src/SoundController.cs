@@ -195,6 +195,7 @@ public class SoundController : MonoBehaviour
             crossTime = Time.time + time;
             crossLenght = time;
             soundController.crossFade = true;
+            currentTrack = (int)track;
             soundChannel[idChannel].loop = loop;
         }
         else
