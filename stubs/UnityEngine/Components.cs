@@ -50,7 +50,7 @@ namespace UnityEngine
         }
     }
 
-    // A box at its transform's position, sized by its localScale, turned with nothing.
+    // A box at its transform's position, sized by its localScale; rotation does not turn it.
     public class Collider : Component
     {
         public bool isTrigger;
