@@ -72,7 +72,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.time = ++frame * step;
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started))
+            foreach (MonoBehaviour behaviour in Live<MonoBehaviour>().Where(b => !b.started))
             {
                 behaviour.started = true;
                 Call(behaviour, "Start");
@@ -108,16 +108,18 @@ namespace UnityEngine
             Array.Clear(Input.buttonsDown);
         }
 
-        private static List<MonoBehaviour> Behaviours()
+        // The components of a kind on active objects, as the frame starts each step.
+        private static List<T> Live<T>() where T : Component
         {
-            return objects.Where(o => o.active).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            return objects.Where(o => o.active).SelectMany(o => o.components.OfType<T>()).ToList();
         }
 
         private static void Each(string method)
         {
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in Live<MonoBehaviour>())
             {
-                if (behaviour.started && behaviour.gameObject.active && !behaviour.destroyed)
+                // An object turned off earlier in this step misses the rest of it.
+                if (behaviour.started && behaviour.gameObject.active)
                 {
                     Call(behaviour, method);
                 }
@@ -127,7 +129,7 @@ namespace UnityEngine
         // Each pair of boxes of which one is a trigger and one has a Rigidbody; both hear of it.
         private static void Triggers()
         {
-            List<Collider> colliders = objects.Where(o => o.active).SelectMany(o => o.components.OfType<Collider>()).ToList();
+            List<Collider> colliders = Live<Collider>();
             List<(Collider, Collider)> pairs = new List<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
             {
@@ -156,7 +158,7 @@ namespace UnityEngine
         {
             foreach ((Collider self, Collider other) in new[] { pair, (pair.Item2, pair.Item1) })
             {
-                if (self.gameObject.active && !self.destroyed)
+                if (self.gameObject.active)
                 {
                     self.SendMessage(message, other);
                 }
