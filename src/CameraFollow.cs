@@ -57,8 +57,10 @@ public class CameraFollow : MonoBehaviour
         public void Shake(float amt, float length)
         {
                 shakeAmount = amt;
-                // Holding P calls Shake every frame, each starting another DoShake repeat every
-                // 0.01 s; CancelInvoke in StopShake removes them all.
+                // Holding P calls Shake every frame; each call replaces the running shake and its
+                // stop, so one DoShake repeats every 0.01 s until length after the last call.
+                CancelInvoke("DoShake");
+                CancelInvoke("StopShake");
                 InvokeRepeating("DoShake", 0, 0.01f);
                 Invoke("StopShake", length);
         }

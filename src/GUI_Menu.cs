@@ -58,8 +58,9 @@ public class GUI_Menu : MonoBehaviour
                 //Llamar a la sonido fade-in
                 if (Gameover.botonBack)
                 {
-                        // Only after Gameover's back button; nothing here sets Gameover.botonBack
-                        // back to false, so every later Menu load crossfades too.
+                        // Only after Gameover's back button; the flag is cleared so later Menu loads
+                        // don't crossfade again.
+                        Gameover.botonBack = false;
                         SoundController.PlayBgmCrossFade((uint)0, 1.0f, true);
                 }
         }

@@ -18,6 +18,7 @@ public class Hud : MonoBehaviour
         public float distanciaHastaBoss = 10.0f;
         private int bossCount = 0;
         private bool bossDropped;
+        private bool deathPosted;
         private float d;
 
         void Start()
@@ -73,15 +74,16 @@ public class Hud : MonoBehaviour
 
         void OnGUI()
         {
-                // Clamped at zero; from then on pjDead posts its notification on every GUI call.
+                // Clamped at zero; the first GUI call at zero posts the death notification, once.
                 float t = timeLeft - Time.timeSinceLevelLoad;
                 string s = string.Empty;
                 if (t < 0.0f)
                 {
                         t = 0.0f;
                 }
-                if (t == 0.0f)
+                if (t == 0.0f && !deathPosted)
                 {
+                        deathPosted = true;
                         pjDead();
                 }
 
@@ -89,12 +91,12 @@ public class Hud : MonoBehaviour
 
                 d = player.transform.position.z;
 
-                // Only forward progress scores, 10 points per unit; 12.0 to 12.5 adds 5, but a
-                // 0.05 step truncates to 0.
+                // Only forward progress scores, a point for each tenth of a unit passed, so small
+                // steps add up.
                 if (d > currentDist)
                 {
                         currentDist = d;
-                        score += (int)((currentDist - oldDist) * 10);
+                        score += (int)(currentDist * 10) - (int)(oldDist * 10);
                         oldDist = currentDist;
                 }
 

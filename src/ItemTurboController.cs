@@ -15,13 +15,13 @@ public class ItemTurboController : MonoBehaviour
                 //cuando se hagan todos los toques se reinicia random
                 if (numToques > 8)
                 {
-                        // Count is held at 8; toqueFet is true only on an update that found it
-                        // above 8.
+                        // Count is held at 8; toqueFet stays true until the count drops below 8, so
+                        // the other items' updates in the same frame keep it.
                         numToques = 8;
 
                         toqueFet = true;
                 }
-                else
+                else if (numToques < 8)
                 {
                         toqueFet = false;
                 }

@@ -115,10 +115,13 @@ public class PlayerController : MonoBehaviour {
 			}
 				transform.Translate (0, 0, speed);
 				
-				anim.SetBool ("animSaltar", false);
-				anim.SetBool ("animCorrer", true);
-				anim.SetBool ("animGolpeEspalda", false);
-				anim.SetBool ("animRalentizar", false);
+				// Back to the run animation only while moving, so a wall's slowdown shows through the stop.
+				if (speed > 0) {
+					anim.SetBool ("animSaltar", false);
+					anim.SetBool ("animCorrer", true);
+					anim.SetBool ("animGolpeEspalda", false);
+					anim.SetBool ("animRalentizar", false);
+				}
 	}
 			
 }

@@ -94,10 +94,10 @@ public class SoundController : MonoBehaviour
         }
 
         //Calculo el volum de sortida
-        volOut = (t*0.5f)/crossLenght;
+        volOut = t/crossLenght;
         
         //Calculo el volum d'entrada
-        volIn = 0.5f - volOut;
+        volIn = 1.0f - volOut;
 
         //LLavor podem fer el canvi de volums, tindré en compte quin canal es cada
         if (masterChan == 0)
@@ -156,8 +156,9 @@ public class SoundController : MonoBehaviour
             soundChannel[0].clip = soundController.bgm[track];
             soundChannel[0].loop = loop;
             soundChannel[0].Play();
-            // Channel 0 now holds the track, so it becomes master.
+            // Channel 0 now holds the track, so it becomes master, and a running fade ends.
             soundController.masterChan = 0;
+            soundController.crossFade = false;
 
             soundChannel[0].volume = 1.0f;
             

@@ -11,14 +11,15 @@ public class FaultTests : Play
         Do("wait 0.02", "click 400 354", "wait 1.2");
     }
 
+    // The tracks playing, each with its volume.
     private static string[] Music()
     {
-        return GameObject.Find("Sound Controller").GetComponents<AudioSource>().Where(c => c.isPlaying).Select(c => c.clip.name).ToArray();
+        return GameObject.Find("Sound Controller").GetComponents<AudioSource>().Where(c => c.isPlaying).Select(c => c.clip.name + " " + c.volume).ToArray();
     }
 
     private static void RestartOnFood()
     {
-        Assert.Equal(new[] { "game music" }, Music());
+        Assert.Equal(new[] { "game music 1" }, Music());
         ItemBocataController.numToques = 20;
         Do("wait 0.06", "wait 0.02");
         Assert.Equal("Menu", Level);
@@ -28,7 +29,7 @@ public class FaultTests : Play
     public void MenuPlaysItsMusicAfterTheFoodRestart()
     {
         RestartOnFood();
-        Assert.Equal(new[] { "menu music" }, Music());
+        Assert.Equal(new[] { "menu music 1" }, Music());
     }
 
     [Fact]
@@ -48,6 +49,17 @@ public class FaultTests : Play
         Assert.Equal("Menu", Level);
         Assert.True(Gameover.botonBack);
         Do("wait 1.1");
-        Assert.Equal(new[] { "menu music" }, Music());
+        Assert.Equal(new[] { "menu music 1" }, Music());
+        Assert.False(Gameover.botonBack);
+    }
+
+    [Fact]
+    public void MenuPlaysItsMusicWhenAGameEndsWithinItsFade()
+    {
+        Program.Start("Menu");
+        Do("wait 0.02", "click 400 354", "wait 0.5");
+        ItemBocataController.numToques = 20;
+        Do("wait 0.06", "wait 1");
+        Assert.Equal(new[] { "menu music 1" }, Music());
     }
 }

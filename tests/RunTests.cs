@@ -27,6 +27,7 @@ public class RunTests : Play
         Assert.Equal(3, Hud.score);
         Do("wait 0.18");
         Assert.Equal(3.0f, player.transform.position.z, 3);
+        Assert.Equal((int)(player.transform.position.z * 10), Hud.score);
         Assert.Equal("DISTANCE: 00003.0 m\nTIME LEFT: 0059.8 s", GameObject.Find("HUD").GetComponent<GUIText>().text);
         Observer dead = Observer.Of("PersonajeHaMuerto");
         Hud.timeLeft = Time.timeSinceLevelLoad;
@@ -61,12 +62,15 @@ public class RunTests : Play
     public void WallStopsTheRunnerForTwoSeconds()
     {
         GameObject.Find("Wall").transform.position = new Vector3(0, 1, 1.5f);
+        Animator anim = player.GetComponent<Animator>();
         Do("wait 0.1");
         Assert.Equal(0.0f, PlayerController.speed);
         Do("wait 1.9");
         Assert.Equal(0.0f, PlayerController.speed);
+        Assert.True(anim.GetBool("animRalentizar") && !anim.GetBool("animCorrer"));
         Do("wait 0.2");
         Assert.Equal(0.3f, PlayerController.speed);
+        Assert.True(anim.GetBool("animCorrer") && !anim.GetBool("animRalentizar"));
     }
 
     [Fact]
@@ -137,6 +141,7 @@ public class RunTests : Play
         Do("wait 0.02");
         Assert.Equal(0.0f, BarrasItems.turbo);
         Assert.Equal(8, ItemTurboController.numToques);
+        Assert.True(ItemTurboController.toqueFet);
     }
 
     [Fact]

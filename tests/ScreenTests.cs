@@ -97,13 +97,13 @@ public class ScreenTests : Play
 
         SoundController.PlayBgmCrossFade(1, 1.0f);
         Do("wait 0.5");
-        Assert.Equal(0.25f, channel[0].volume, 2);
-        Assert.Equal(0.25f, channel[1].volume, 2);
+        Assert.Equal(0.5f, channel[0].volume, 2);
+        Assert.Equal(0.5f, channel[1].volume, 2);
         SoundController.PlayBgmCrossFade(0, 1.0f);
         Assert.Equal("game music", channel[1].clip.name);
         Do("wait 0.5");
         Assert.False(channel[0].isPlaying);
-        Assert.Equal(0.5f, channel[1].volume);
+        Assert.Equal(1.0f, channel[1].volume);
 
         SoundController.PlayBgmCrossFade(2, 1.0f);
         Assert.False(channel[0].isPlaying);
