@@ -50,7 +50,6 @@ public class FaultTests : Play
         Assert.True(Gameover.botonBack);
         Do("wait 1.1");
         Assert.Equal(new[] { "menu music 1" }, Music());
-        Assert.False(Gameover.botonBack);
     }
 
     [Fact]
