@@ -53,7 +53,7 @@ public class GUI_Menu : MonoBehaviour
         void Start()
         {
                 // Starts background track 0 each time Menu loads.
-                SoundController.PlayBgm((uint)0, true);
+                SoundController.PlayBgm(SoundController.bgmMenu, true);
 
                 //Llamar a la sonido fade-in
                 if (Gameover.botonBack)
@@ -61,7 +61,7 @@ public class GUI_Menu : MonoBehaviour
                         // Only after Gameover's back button; the flag is cleared so later Menu loads
                         // don't crossfade again.
                         Gameover.botonBack = false;
-                        SoundController.PlayBgmCrossFade((uint)0, 1.0f, true);
+                        SoundController.PlayBgmCrossFade(SoundController.bgmMenu, 1.0f, true);
                 }
         }
 

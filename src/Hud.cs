@@ -24,7 +24,7 @@ public class Hud : MonoBehaviour
         void Start()
         {
                 //Llamar a la musica crossfade
-                SoundController.PlayBgmCrossFade((uint)1, 1.0f, true);
+                SoundController.PlayBgmCrossFade(SoundController.bgmGame, 1.0f, true);
 
                 player = GameObject.Find("Player");
                 if (!player)

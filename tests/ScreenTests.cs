@@ -95,11 +95,11 @@ public class ScreenTests : Play
         Assert.Single(Engine.objects, o => o.name == "Sound Controller");
         Assert.Same(sound, GameObject.Find("Sound Controller"));
 
-        SoundController.PlayBgmCrossFade(1, 1.0f);
+        SoundController.PlayBgmCrossFade(SoundController.bgmGame, 1.0f);
         Do("wait 0.5");
         Assert.Equal(0.5f, channel[0].volume, 2);
         Assert.Equal(0.5f, channel[1].volume, 2);
-        SoundController.PlayBgmCrossFade(0, 1.0f);
+        SoundController.PlayBgmCrossFade(SoundController.bgmMenu, 1.0f);
         Assert.Equal("game music", channel[1].clip.name);
         Do("wait 0.5");
         Assert.False(channel[0].isPlaying);
@@ -107,7 +107,7 @@ public class ScreenTests : Play
 
         SoundController.PlayBgmCrossFade(2, 1.0f);
         Assert.False(channel[0].isPlaying);
-        SoundController.PlayBgmCrossFade(0, 1.0f);
+        SoundController.PlayBgmCrossFade(SoundController.bgmMenu, 1.0f);
         Assert.Equal("menu music", channel[0].clip.name);
         Assert.Equal(0.0f, channel[0].volume);
     }
