@@ -31,7 +31,7 @@ public class CreateStage : MonoBehaviour
                 }
                 else
                 {
-                        playerController = player.GetComponent("PlayerController") as PlayerController;
+                        playerController = player.GetComponent<PlayerController>();
                         if (!playerController)
                         {
                                 Debug.LogError("Componente PlayerController no encontrado.");

@@ -56,7 +56,7 @@ public class SoundController : MonoBehaviour
         for (uint i = 0; i < soundChannel.Length; i++)
         {
             // All sources are added to this one object, which survives scene loads.
-            soundChannel[i] = gameObject.AddComponent("AudioSource") as AudioSource;
+            soundChannel[i] = gameObject.AddComponent<AudioSource>();
             soundChannel[i].playOnAwake = false;
             soundChannel[i].loop = false;
         }

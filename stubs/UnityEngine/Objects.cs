@@ -124,13 +124,6 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(string className)
-        {
-            return AddComponent(AppDomain.CurrentDomain.GetAssemblies()
-                .Select(a => a.GetType(className) ?? a.GetType("UnityEngine." + className))
-                .First(t => t != null));
-        }
-
         private Component AddComponent(Type type)
         {
             Component component = (Component)Activator.CreateInstance(type);
@@ -146,11 +139,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component
         {
             return (T)components.Find(c => c is T);
-        }
-
-        public Component GetComponent(string type)
-        {
-            return components.Find(c => c.GetType().Name == type);
         }
 
         public T[] GetComponents<T>() where T : Component
@@ -206,11 +194,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public Component GetComponent(string type)
-        {
-            return gameObject.GetComponent(type);
         }
 
         public void SendMessage(string methodName, object value)
