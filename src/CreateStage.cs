@@ -130,7 +130,7 @@ public class CreateStage : MonoBehaviour
 
                 // Blocks sit end to end along z; blocks 10 deep go at 0, 10, 20 as drawDistance
                 // grows by each one's localScale.z.
-                o.transform.position = drawDistance * new Vector3(0, 0, 1);
+                o.transform.position = drawDistance * Vector3.forward;
                 // Zero-padded start distance, e.g. BLOCK_000030.
                 o.transform.name = "BLOCK_" + drawDistance.ToString("000000");
                 drawDistance += o.transform.localScale.z;

@@ -59,7 +59,6 @@ public class Hud : MonoBehaviour
         void pjDead()
         {
                 NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto");
-                GameObject player = GameObject.Find("Player");
         }
 
         //METODO AUXILIAR

@@ -24,8 +24,7 @@ public class PlayerController : MonoBehaviour {
 		float centerX = Screen.width / 2;
 		float centerY = Screen.height/ 2;
 		float x, y, angle;
-		Vector3 tempPos = Input.mousePosition;
-		x = tempPos.x - centerX;
+		x = Input.mousePosition.x - centerX;
 		// Flips mouse y so it grows downward before it is measured from the screen centre.
 		y = (Screen.height - Input.mousePosition.y) - centerY;
 		angle = Mathf.Atan2(y,x);
