@@ -69,15 +69,15 @@ public class CameraFollow : MonoBehaviour
         {
                 if (shakeAmount > 0)
                 {
-                        Vector3 camPos = transform.position;
+                        Vector3 shakePos = transform.position;
 
                         // Uniform offset in [-amt, amt]; amt 0.3 moves up to 0.3 either way.
                         float offsetX = Random.value * shakeAmount * 2 - shakeAmount;
                         float offsetY = Random.value * shakeAmount * 2 - shakeAmount;
 
-                        camPos.x += offsetX;
-                        camPos.y += offsetY;
-                        transform.position = camPos;
+                        shakePos.x += offsetX;
+                        shakePos.y += offsetY;
+                        transform.position = shakePos;
                 }
         }
 

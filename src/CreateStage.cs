@@ -65,9 +65,9 @@ public class CreateStage : MonoBehaviour
 
                 // Roll 0-99: 51-99 picks 1 to 6, 46-50 picks 8, 26-45 picks 7, 0-25 picks 0, or 0
                 // to 6 once past 150 units.
-                int items = Random.Range(0, 100);
+                int roll = Random.Range(0, 100);
 
-                if (items > 50)
+                if (roll > 50)
                 {
                         do
                         {
@@ -84,9 +84,9 @@ public class CreateStage : MonoBehaviour
                 }
                 else
                 {
-                        if (items > 25)
+                        if (roll > 25)
                         {
-                                if (items > 45)
+                                if (roll > 45)
                                 {
                                         pf = 8;
                                 }

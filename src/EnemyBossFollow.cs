@@ -50,16 +50,16 @@ public class EnemyBossFollow : MonoBehaviour
         //METODOS AXILIARIES
         void Pursuit()
         {
-                // distance is to the player; distance2 is how far the boss has moved from its
-                // spawn point.
-                float distance = Vector3.Distance(transform.position, target.transform.position);
-                float distance2 = Vector3.Distance(startPos, transform.position);
+                // distanceToPlayer is to the player; distanceFromStart is how far the boss has
+                // moved from its spawn point.
+                float distanceToPlayer = Vector3.Distance(transform.position, target.transform.position);
+                float distanceFromStart = Vector3.Distance(startPos, transform.position);
 
                 // Chases only within 650 units of spawn: moveSpeed when within 20 of the player,
                 // 2.5 times that when further behind.
-                if (Mathf.Abs(distance2) <= 650.0f)
+                if (Mathf.Abs(distanceFromStart) <= 650.0f)
                 {
-                        if (Mathf.Abs(distance) <= 20.0f)//si el boss y el player estan a menos de 20f
+                        if (Mathf.Abs(distanceToPlayer) <= 20.0f)//si el boss y el player estan a menos de 20f
                         {
                                 transform.LookAt(target.transform.position); //mira a player
                                 head.transform.LookAt(target.transform.position); //mira a player

@@ -19,7 +19,7 @@ public class Hud : MonoBehaviour
         private int bossCount = 0;
         private bool bossDropped;
         private bool deathPosted;
-        private float d;
+        private float distance;
 
         void Start()
         {
@@ -44,9 +44,9 @@ public class Hud : MonoBehaviour
         void Update()
         {
                 //BOSS
-                d = player.transform.position.z;
+                distance = player.transform.position.z;
                 // bossCount 0 allows a single boss per load, always pfBoss[0].
-                if (d >= distanciaHastaBoss && bossCount == 0)
+                if (distance >= distanciaHastaBoss && bossCount == 0)
                 {
                         bossDropped = false;
                         if (!bossDropped)
@@ -88,20 +88,20 @@ public class Hud : MonoBehaviour
 
                 //score
 
-                d = player.transform.position.z;
+                distance = player.transform.position.z;
 
                 // Only forward progress scores, a point for each tenth of a unit passed, so small
                 // steps add up.
-                if (d > currentDist)
+                if (distance > currentDist)
                 {
-                        currentDist = d;
+                        currentDist = distance;
                         score += (int)(currentDist * 10) - (int)(oldDist * 10);
                         oldDist = currentDist;
                 }
 
                 s += "DISTANCE: ";
-                // d is the player's z, printed with one decimal.
-                s += d.ToString("00000.0") + " m";
+                // distance is the player's z, printed with one decimal.
+                s += distance.ToString("00000.0") + " m";
                 s += "\n";
                 s += "TIME LEFT: " + t.ToString("0000.0") + " s";
                 guiText.text = s;

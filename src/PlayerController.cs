@@ -30,22 +30,22 @@ public class PlayerController : MonoBehaviour {
 		angle = Mathf.Atan2(y,x);
 		angle *= Mathf.Rad2Deg;
 		Vector3 rotation = transform.localRotation.eulerAngles;
-		// Shifts the -180..180 result to 0..360. Only f between 90 and 200 turns the runner. For
-		// example, the mouse straight right gives angle 0, f 180, yaw 30.
-		float f = angle+180; 
+		// Shifts the -180..180 result to 0..360. Only shiftedAngle between 90 and 200 turns the
+		// runner. For example, the mouse straight right gives angle 0, shiftedAngle 180, yaw 30.
+		float shiftedAngle = angle+180; 
 
 //Miramos en que angulo esta el player para poder rotar de una forma precisa
 
-		if (f < 200 && f > 90)
+		if (shiftedAngle < 200 && shiftedAngle > 90)
 		{
 			rotation.y=(angle+30);
 			transform.localRotation=Quaternion.Euler(rotation);
 		}
 
-		CAngulo();
+		Move();
 	}
 
-	void CAngulo () {
+	void Move () {
 		
 		Walk ();
 		Jump ();

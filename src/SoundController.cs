@@ -34,7 +34,7 @@ public class SoundController : MonoBehaviour
 
     //Variables de control del crossFade
     private static float crossTime;
-    private static float crossLenght;
+    private static float crossLength;
 
 
     public AudioClip[] bgm;
@@ -94,7 +94,7 @@ public class SoundController : MonoBehaviour
         }
 
         //Calculo el volum de sortida
-        volOut = t/crossLenght;
+        volOut = t/crossLength;
         
         //Calculo el volum d'entrada
         volIn = 1.0f - volOut;
@@ -194,7 +194,7 @@ public class SoundController : MonoBehaviour
 
             //FInalment activo el tema del crossFade
             crossTime = Time.time + time;
-            crossLenght = time;
+            crossLength = time;
             soundController.crossFade = true;
             currentTrack = (int)track;
             soundChannel[idChannel].loop = loop;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SoundInit : MonoBehaviour
 {
-    private const string name = "Sound Controller";
+    private const string soundControllerName = "Sound Controller";
 	
 	public GameObject pfSoundController;
 
@@ -14,10 +14,10 @@ public class SoundInit : MonoBehaviour
 			Debug.LogError("Sound Controller no assignat!!");
 		}
 		//Controla que no existeixi un objecte amb el mateix nom
-        else if (!GameObject.Find(name))
+        else if (!GameObject.Find(soundControllerName))
         {
 			GameObject soundController = Instantiate(pfSoundController) as GameObject;
-			soundController.transform.name = name;
+			soundController.transform.name = soundControllerName;
         }
     }
 }
