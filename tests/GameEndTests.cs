@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 // Games ended each way come back to the menu's music, and a new game can be played.
-public class FaultTests : Play
+public class GameEndTests : Play
 {
-    public FaultTests()
+    public GameEndTests()
     {
         Program.Start("Menu");
         Do("wait 0.02", "click 400 354", "wait 1.2");
